@@ -30,8 +30,8 @@ namespace com.evrivo.lib.parsers.csv
 				var contents = l.Split(separatorValue).ToList();
 
 				// IndexOf returns the first match, so a duplicated header always reads the first
-				// such column. A row with fewer values than that column index throws.
-				headers.ForEach(h => dico[h] = contents[allHeaders.IndexOf(h)]);
+				// such column. A value missing from a short row reads as empty.
+				headers.ForEach(h => dico[h] = contents.ElementAtOrDefault(allHeaders.IndexOf(h)) ?? string.Empty);
 
 				dicos.Add(dico);
 			});

@@ -1,4 +1,3 @@
-using System;
 using Xunit;
 using com.evrivo.lib.parsers.csv.Interfaces;
 
@@ -14,10 +13,11 @@ namespace com.evrivo.lib.parsers.csv.Tests
 		[Fact]
 		public void ParsesWithDefaultSeparators()
 		{
-			var rows = ParserCSV.Parse("a,b\n1,2\n3,4");
+			var rows = ParserCSV.Parse("a,b\n1,2\n3");
 			Assert.Equal(2, rows.Count);
 			Assert.Equal("2", rows[0]["b"]);
 			Assert.Equal("3", rows[1]["a"]);
+			Assert.Equal("", rows[1]["b"]);
 		}
 
 		[Fact]
@@ -47,12 +47,6 @@ namespace com.evrivo.lib.parsers.csv.Tests
 		public void DuplicatedHeaderReadsFirstColumn()
 		{
 			Assert.Equal("1", Assert.Single(ParserCSV.Parse("a,a\n1,2"))["a"]);
-		}
-
-		[Fact]
-		public void ShortRowThrows()
-		{
-			Assert.Throws<ArgumentOutOfRangeException>(() => ParserCSV.Parse("a,b\n1"));
 		}
 	}
 }
